@@ -370,16 +370,14 @@ namespace ControlCenterCsharp
 				{
 					behavior++;
 				}
-				// Registry value names ignore case, so these match the lowercase names read on
-				// load.
-				Registry.SetValue(skey, "Behavior", behavior, RegistryValueKind.DWord);
+				Registry.SetValue(skey, "behavior", behavior, RegistryValueKind.DWord);
 
 				behavior = CBOX_RMVADMIN.SelectedIndex;
 				if (behavior >= 4)
 				{
 					behavior++;
 				}
-				Registry.SetValue(skey, "BehaviorAdmin", behavior, RegistryValueKind.DWord);
+				Registry.SetValue(skey, "behavioradmin", behavior, RegistryValueKind.DWord);
 			}
 			catch { }
 
