@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using ControlCenterCsharp;
 using Microsoft.Win32;
 using Xunit;
 
@@ -161,7 +160,8 @@ namespace ControlCenterCsharp.Tests
 		[Fact]
 		public void Load_MapsTheStoredBehaviorCodes()
 		{
-			// 4 shows as index 0; 6 has no index and leaves the admin setting at its default
+			// 4 shows as index 0; 6 has no index and leaves the admin setting at its default; a zero
+			// LogLevel leaves logging off
 			Write(SecureLogon, "behavior", 4);
 			Write(SecureLogon, "behavioradmin", 6);
 			Write(Authention, "LogLevel", 0);
