@@ -22,7 +22,7 @@ namespace ControlCenterCsharp
 
 		/// <summary>
 		/// Sets the defaults first, then reads each setting in its own try block, so a missing key
-		/// or value leaves only that setting at its default.
+		/// or value leaves only that setting at its default; its catch closes a key left open.
 		/// </summary>
 		private void FORM_CC_Load(object sender, EventArgs e)
 		{
@@ -60,7 +60,7 @@ namespace ControlCenterCsharp
 					subkey = null;
 				}
 			}
-			catch { }
+			catch { subkey?.Close(); }
 
 			// Microsoft Password Provider enabled?
 			try
@@ -133,11 +133,11 @@ namespace ControlCenterCsharp
 					// Breaking on the match stops later entries from enabling it again.
 					foreach (string element in drivernames)
 					{
-						// Disabling only blocks editing; OK still saves the checked state loaded
-						// above.
+						// The provider is unchecked as well, so OK removes it.
 						if (element.ToLower().Contains("digiexbaltech.dll"))
 						{
 							// cant use Smartcard provider with this driver!
+							CHKB_SMARTPROV.CheckState = CheckState.Unchecked;
 							CHKB_SMARTPROV.Enabled = false;
 							break;
 						}
@@ -151,7 +151,7 @@ namespace ControlCenterCsharp
 					subkey = null;
 				}
 			}
-			catch { }
+			catch { subkey?.Close(); }
 
 			// User login behavior
 			try
@@ -191,7 +191,7 @@ namespace ControlCenterCsharp
 					subkey = null;
 				}
 			}
-			catch { }
+			catch { subkey?.Close(); }
 		}
 
 
@@ -200,9 +200,9 @@ namespace ControlCenterCsharp
 			try
 			{
 				// Runs DiManToken.exe from the folder in the Pfad value; only a failed start shows
-				// the error box.
+				// the error box. A missing key gives no folder, so that start fails as well.
 				System.Diagnostics.Process.Start(
-					Registry.LocalMachine.OpenSubKey(@"Software\obradex\Authention").GetValue("Pfad") + @"\DiManToken.exe");
+					Registry.LocalMachine.OpenSubKey(@"Software\obradex\Authention")?.GetValue("Pfad") + @"\DiManToken.exe");
 			}
 			catch (System.ComponentModel.Win32Exception)
 			{

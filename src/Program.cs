@@ -12,7 +12,7 @@ namespace ControlCenterCsharp
 		static void Main()
 		{
 			// Only one instance runs: a second one fails the zero-timeout wait on this named mutex
-			// and exits without a window.
+			// and exits without a window. The mutex is kept alive until the dialog closes.
 			System.Threading.Mutex mutex = new System.Threading.Mutex(true,
 				System.Windows.Forms.Application.ProductName + "obradex");
 
@@ -22,6 +22,7 @@ namespace ControlCenterCsharp
 				Application.SetCompatibleTextRenderingDefault(false);
 				Application.Run(new FORM_CC());
 			}
+			GC.KeepAlive(mutex);
 		}
 	}
 }

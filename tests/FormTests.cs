@@ -171,11 +171,13 @@ namespace ControlCenterCsharp.Tests
 		[Fact]
 		public void Load_DisablesTheSmartcardProviderOnlyForTheDigiExbalDriver()
 		{
+			// the driver unchecks the provider too, so OK removes it
+			Write(SmartcardProvider, "", "Smartcard Credential Provider");
 			Write(Authention, "TokenDrivers", new[] { "other.dll", @"C:\Drivers\DigiExbalTech.dll", "third.dll" });
 			Assert.Equal("False False False False 0 0", Shown());
 
 			Write(Authention, "TokenDrivers", new[] { "other.dll" });
-			Assert.Equal("False False False True 0 0", Shown());
+			Assert.Equal("False False True True 0 0", Shown());
 		}
 
 		[Fact]
