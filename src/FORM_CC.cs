@@ -300,9 +300,9 @@ namespace ControlCenterCsharp
 				try
 				{
 					// DeleteSubKeyTree on LocalMachine takes a relative path, so the hive prefix
-					// used by Registry.SetValue is stripped. If the provider key is missing, this
-					// throws and the Live ID key is not deleted either.
-					Registry.LocalMachine.DeleteSubKeyTree(key1.Substring(@"HKEY_LOCAL_MACHINE\".Length));
+					// used by Registry.SetValue is stripped. A missing provider key doesn't stop
+					// the Live ID key from being deleted.
+					Registry.LocalMachine.DeleteSubKeyTree(key1.Substring(@"HKEY_LOCAL_MACHINE\".Length), false);
 					if (key3 != "")
 					{
 						// Windows Live ID provider as well

@@ -23,6 +23,7 @@ namespace ControlCenterCsharp.Tests
 		static readonly bool NewProviders = Environment.OSVersion.Version >= new Version(6, 2);
 		static readonly string PasswordProvider = Providers + (NewProviders ? @"\{60b78e88-ead8-445c-9cfd-0b87f74ea6cd}" : @"\{6f45dc1e-5384-457a-bc13-2cd81b0d28ed}");
 		static readonly string SmartcardProvider = Providers + (NewProviders ? @"\{8FD7E19C-3BF7-489B-A72C-846AB3678C96}" : @"\{8bf9a910-a8ff-457f-999f-a5ca10b4a885}");
+		static readonly string LiveIdProvider = Providers + @"\{F8A0B131-5F68-486c-8040-7E8FC3C85BB6}";
 		static readonly string TestFolder = AppDomain.CurrentDomain.BaseDirectory;
 
 		static FormTests()
@@ -227,6 +228,11 @@ namespace ControlCenterCsharp.Tests
 			Assert.Equal(0, Read(Authention, "LogLevel"));
 			Assert.False(Exists(PasswordProvider));
 			Assert.True(Exists(SmartcardProvider));
+
+			// without the password provider key, OK still deletes the Live ID key (only 6.2 and later have it)
+			Write(LiveIdProvider, "", "WLIDCredentialProvider");
+			Run(form => Get<Button>(form, "B_OK").PerformClick());
+			Assert.Equal(!NewProviders, Exists(LiveIdProvider));
 		}
 
 		[Fact]
