@@ -34,7 +34,7 @@ namespace ControlCenterCsharp
 			this.B_CANCEL = new System.Windows.Forms.Button();
 			this.groupBoxLogon = new System.Windows.Forms.GroupBox();
 			this.CBOX_RMVUSER = new System.Windows.Forms.ComboBox();
-			this.label2 = new System.Windows.Forms.Label();
+			this.L_USER = new System.Windows.Forms.Label();
 			this.L_ADMIN = new System.Windows.Forms.Label();
 			this.CBOX_RMVADMIN = new System.Windows.Forms.ComboBox();
 			this.B_STARTTM = new System.Windows.Forms.Button();
@@ -78,7 +78,7 @@ namespace ControlCenterCsharp
 			// groupBoxLogon
 			// 
 			this.groupBoxLogon.Controls.Add(this.CBOX_RMVUSER);
-			this.groupBoxLogon.Controls.Add(this.label2);
+			this.groupBoxLogon.Controls.Add(this.L_USER);
 			this.groupBoxLogon.Controls.Add(this.L_ADMIN);
 			this.groupBoxLogon.Controls.Add(this.CBOX_RMVADMIN);
 			this.groupBoxLogon.Location = new System.Drawing.Point(12, 12);
@@ -105,14 +105,14 @@ namespace ControlCenterCsharp
 			this.CBOX_RMVUSER.Size = new System.Drawing.Size(320, 21);
 			this.CBOX_RMVUSER.TabIndex = 5;
 			// 
-			// label2
+			// L_USER
 			// 
-			this.label2.AutoSize = true;
-			this.label2.Location = new System.Drawing.Point(6, 61);
-			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(52, 13);
-			this.label2.TabIndex = 4;
-			this.label2.Text = "Benutzer:";
+			this.L_USER.AutoSize = true;
+			this.L_USER.Location = new System.Drawing.Point(6, 61);
+			this.L_USER.Name = "L_USER";
+			this.L_USER.Size = new System.Drawing.Size(52, 13);
+			this.L_USER.TabIndex = 4;
+			this.L_USER.Text = "Benutzer:";
 			// 
 			// L_ADMIN
 			// 
@@ -205,7 +205,7 @@ namespace ControlCenterCsharp
 		private System.Windows.Forms.Button B_STARTTM;
 		private System.Windows.Forms.Button B_OK;
 		private System.Windows.Forms.Label L_ADMIN;
-		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label L_USER;
 		private System.Windows.Forms.ComboBox CBOX_RMVUSER;
 		private System.Windows.Forms.CheckBox CHKB_SMARTPROV;
 		#endregion
