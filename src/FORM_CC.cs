@@ -49,9 +49,9 @@ namespace ControlCenterCsharp
 				{
 					// A missing LogLevel yields null and the cast throws, so logging stays
 					// unchecked; any nonzero level counts as on.
-					Int32 temp = (Int32)subkey.GetValue("LogLevel");
+					Int32 logLevel = (Int32)subkey.GetValue("LogLevel");
 
-					if (temp != 0)
+					if (logLevel != 0)
 					{
 						CHKB_WRTLOG.CheckState = CheckState.Checked;
 					}
